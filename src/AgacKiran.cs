@@ -19,7 +19,8 @@ public class AgacKiran : MonoBehaviour {
 			if(GetComponent<Rigidbody>().velocity.magnitude * 3.2f >1){
 				x.transform.root.tag="Terrain";
 				Rigidbody rb =x.transform.root.gameObject.AddComponent<Rigidbody>();
-				destroyAfter ds = x.transform.root.gameObject.AddComponent<destroyAfter>();
+				Destroyer ds = x.transform.root.gameObject.AddComponent<Destroyer>();
+				ds.myTime=10f;
 				rb.drag=0.5f;
 				rb.mass=200f;
 				rb.angularDrag =2f;

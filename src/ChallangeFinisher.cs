@@ -64,7 +64,7 @@ public class ChallangeFinisher : MonoBehaviour {
 
 			// Keys combine scene index and LevelState, e.g. scene 3 with state 1 gives
 			// Challange31; lower times replace the stored one.
-			if(PlayerPrefs.GetFloat("Challange"+Application.loadedLevel + PlayerPrefs.GetInt("LevelState"),Count) > Count)
+			if(PlayerPrefs.GetFloat("Challange"+Application.loadedLevel + PlayerPrefs.GetInt("LevelState"),Count) >= Count)
 			{
 				PlayerPrefs.SetFloat("Challange"+Application.loadedLevel + PlayerPrefs.GetInt("LevelState"),Count);
 			}
