@@ -192,4 +192,144 @@ public class LevelTests : Scene
 		Enter(zone, truck);
 		Assert.True(rock.isKinematic);
 	}
+
+	[Fact]
+	public void FinalizerMovesTheTruckHooksTheTargetAndFinishesWhenItTilts()
+	{
+		RCCCarControllerV2 car = Truck();
+		car.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 5f);
+		GameObject canvas = Obj("Canvas");
+		Obj("Button", "Untagged", canvas);
+		Image dark = Obj("MenuDarkPanel", "Untagged", canvas).AddComponent<Image>();
+		dark.color = new Color(0f, 0f, 0f, 0f);
+		Obj("TruckHookPoint", "Untagged", car.gameObject);
+		GameObject target = Obj("BigTree", "LastTarget");
+		Obj("AgacHookP", "Untagged", target).transform.position = new Vector3(5f, 8f, 20f);
+		Obj("FinalPos").transform.position = new Vector3(5f, 0f, 5f);
+		Obj("FinalPosC").transform.position = new Vector3(5f, 3f, -5f);
+		Obj("Sign", "CanDelete");
+		GameObject camera = Obj("Main Camera", "MainCamera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<SmoothFollow>();
+		camera.AddComponent<RCCCameraOrbit>();
+		camera.AddComponent<Kamera>();
+		Obj("Kills", "Untagged", Obj("OutCamKills"));
+		PauseResumeMenu menu = Menu();
+		Text info = Info();
+		Finalizer finalizer = Add<Finalizer>("Finalizer");
+		LineRenderer line = finalizer.gameObject.AddComponent<LineRenderer>();
+		finalizer.KopmaAcisi = 30f;
+		Run(0.1f);
+		Enter(finalizer, car.gameObject);
+		Run(1f);
+		Assert.Equal(Vector3.zero, car.GetComponent<Rigidbody>().velocity);
+		Assert.Equal(1f, dark.color.a);
+		Assert.Same(dark.transform, canvas.transform.GetChild(1));
+		Assert.False(camera.GetComponent<Kamera>().enabled || camera.GetComponent<SmoothFollow>().enabled || camera.GetComponent<RCCCameraOrbit>().enabled);
+		Assert.False(GameObject.Find("Sign"));
+		Run(2.1f);
+		Assert.Equal(new Vector3(5f, 0f, 5f), car.transform.position);
+		Assert.Equal(new Vector3(5f, 3f, -5f), camera.transform.position);
+		Run(1.1f);
+		Assert.Equal("Pull the tree down.", info.text);
+		Assert.Same(car.GetComponent<Rigidbody>(), target.GetComponent<HingeJoint>().connectedBody);
+		Assert.Equal(0f, dark.color.a);
+		Assert.Same(dark.transform, canvas.transform.GetChild(0));
+		Assert.Equal(new Vector3(5f, 8f, 20f), line.points[1]);
+		target.transform.localEulerAngles = new Vector3(20f, 0f, 0f);
+		Run(0.5f);
+		Assert.NotNull(target.GetComponent<HingeJoint>());
+		target.transform.localEulerAngles = new Vector3(40f, 0f, 0f);
+		Run(0.1f);
+		Assert.Null(target.GetComponent<HingeJoint>());
+		Run(2.1f);
+		Assert.False(menu.GameFinished);
+		Run(0.3f);
+		Assert.True(menu.GameFinished && menu.pause);
+	}
+
+	[Fact]
+	public void Level1LakeGameHooksTheTreeAndFinishesFiveSecondsLater()
+	{
+		RCCCarControllerV2 car = Truck();
+		Add<TruckHookMsg>("TruckHookMsg");
+		Text info = Info();
+		PauseResumeMenu menu = Menu();
+		Rigidbody tree = Add<Rigidbody>("LakeTree");
+		tree.transform.position = new Vector3(0f, 0f, 6f);
+		Level1LakeGame lake = Add<Level1LakeGame>("Lake");
+		lake.myAgac = tree.gameObject.AddComponent<ConfigurableJoint>();
+		Enter(lake, car.gameObject);
+		Assert.Equal(10f, lake.myAgac.breakForce);
+		Assert.Same(car.GetComponent<Rigidbody>(), tree.GetComponent<HingeJoint>().connectedBody);
+		Assert.Equal("Hooked.", info.text);
+		Assert.False(car.canControl);
+		Run(4.9f);
+		Assert.False(menu.GameFinished);
+		Run(0.2f);
+		Assert.True(menu.GameFinished && menu.pause);
+	}
+
+	[Fact]
+	public void HookButtonHooksTheNearestBodyInReachButNotTheTrucksOwn()
+	{
+		RCCCarControllerV2 car = Truck();
+		Rigidbody hood = Obj("kapot", "Untagged", car.gameObject).AddComponent<Rigidbody>();
+		Add<TruckHookMsg>("TruckHookMsg");
+		Text info = Info();
+		GancaDummesi button = Add<GancaDummesi>("HookButton");
+		Rigidbody log = Add<Rigidbody>("Log");
+		log.transform.position = new Vector3(0f, 0f, 20f);
+		Run(0.1f);
+		button.SendMessage("Basildi");
+		Assert.Equal("Nothing in reach to hook.", info.text);
+		Assert.Null(log.GetComponent<HingeJoint>());
+		log.transform.position = new Vector3(0f, 0f, 6f);
+		Rigidbody stone = Add<Rigidbody>("Stone");
+		stone.transform.position = new Vector3(3f, 0f, 0f);
+		button.SendMessage("Basildi");
+		Assert.Same(car.GetComponent<Rigidbody>(), stone.GetComponent<HingeJoint>().connectedBody);
+		Assert.Null(log.GetComponent<HingeJoint>());
+		Assert.Null(hood.GetComponent<HingeJoint>());
+		Assert.Equal("Hooked.", info.text);
+	}
+
+	[Fact]
+	public void HookButtonRemovesItselfInALevelWithoutHooks()
+	{
+		Add<GancaDummesi>("HookButton");
+		Run(0.1f);
+		Assert.False(GameObject.Find("HookButton"));
+	}
+
+	[Fact]
+	public void KillJointFreesTheJeepAndMovesTheTruckOnce()
+	{
+		RCCCarControllerV2 car = Truck();
+		Add<CamObject>("CamObject", "CamObject");
+		Add<ConfigurableJoint>("JeepSink");
+		Obj("CubeLiner");
+		Image dark = Add<Image>("MenuDarkPanel");
+		GearShifter shifter = Add<GearShifter>("Shifter");
+		shifter.gameObject.AddComponent<AudioSource>();
+		shifter.myClips = new[] { Clip("clunk") };
+		for (int i = 0; i < 4; i++)
+			Obj("Mark" + i, "Untagged", shifter.gameObject);
+		KillJoint zone = Add<KillJoint>("Zone");
+		zone.myS = shifter;
+		Obj("Marker", "Untagged", zone.gameObject).transform.position = new Vector3(50f, 0f, 50f);
+		Run(0.1f);
+		Enter(zone, car.gameObject);
+		Run(0.1f);
+		Assert.Null(GameObject.Find("JeepSink").GetComponent<ConfigurableJoint>());
+		Assert.False(GameObject.Find("CubeLiner"));
+		Assert.True(car.rwd && !car.automaticGear);
+		Run(1f);
+		Assert.Equal(new Vector3(50f, 0f, 50f), car.transform.position);
+		Assert.Equal(1f, dark.color.a);
+		Assert.True(car.canControl && !car.GetComponent<Rigidbody>().isKinematic);
+		Run(1.5f);
+		Assert.Equal(0f, dark.color.a);
+		Enter(zone, car.gameObject);
+	}
 }
