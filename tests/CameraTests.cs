@@ -47,6 +47,8 @@ public class CameraTests : Scene
 		button.SendMessage("LockCam");
 		Assert.False(rig.camLock);
 		Assert.Equal("Camera unlocked.", info.text);
+		info.SendMessage("LangThis", "NoSuchKey");
+		Assert.Equal("NoSuchKey", info.text);
 	}
 
 	[Fact]

@@ -93,20 +93,26 @@ public class LevelTests : Scene
 		Assert.False(spawned.gameObject);
 	}
 
-	[Fact]
-	public void ChallangeFinisherTimesTheRunStoresTheBestAndFinishes()
+	static ChallangeFinisher Finish()
 	{
-		GameObject counter = Obj("Counter", "Untagged", Obj("Sayacs"));
-		counter.SetActive(false);
-		Text text = Add<Text>("FilText");
+		Obj("Counter", "Untagged", Obj("Sayacs")).SetActive(false);
+		Add<Text>("FilText");
 		Add<RawImage>("Rotate1");
 		Add<RawImage>("Rotate2");
 		Add<Image>("FillerT");
+		return Add<ChallangeFinisher>("Finish");
+	}
+
+	[Fact]
+	public void ChallangeFinisherTimesTheRunStoresTheBestAndFinishes()
+	{
+		ChallangeFinisher finish = Finish();
+		GameObject counter = GameObject.Find("Sayacs").transform.GetChild(0).gameObject;
+		Text text = GameObject.Find("FilText").GetComponent<Text>();
 		RCCCarControllerV2 car = Truck();
 		car.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 5f);
 		PauseResumeMenu menu = Menu();
 		Info();
-		ChallangeFinisher finish = Add<ChallangeFinisher>("Finish");
 		finish.AchivCode = "board";
 		Social.localUser.Authenticate(success => { });
 		Run(3f, 0.5f);
@@ -128,17 +134,12 @@ public class LevelTests : Scene
 	[InlineData(5f, 3f)]
 	public void ChallangeFinisherKeepsOnlyTheLowerTime(float stored, float best)
 	{
-		Obj("Counter", "Untagged", Obj("Sayacs"));
-		Add<Text>("FilText");
-		Add<RawImage>("Rotate1");
-		Add<RawImage>("Rotate2");
-		Add<Image>("FillerT");
+		ChallangeFinisher finish = Finish();
 		Application.loadedLevel = 3;
 		PlayerPrefs.SetInt("LevelState", 1);
 		PlayerPrefs.SetFloat("Challange31", stored);
 		RCCCarControllerV2 car = Truck();
 		Menu();
-		ChallangeFinisher finish = Add<ChallangeFinisher>("Finish");
 		Run(3f, 0.5f);
 		Enter(finish, car.gameObject);
 		Assert.Equal(best, PlayerPrefs.GetFloat("Challange31"));

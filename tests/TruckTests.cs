@@ -170,6 +170,9 @@ public class TruckTests : Scene
 		Assert.True(menu.GameFailed);
 		Assert.Single(damage.GetComponent<AudioSource>().played);
 		Assert.Equal("Level failed.", info.text);
+		info.text = null;
+		Run(0.1f);
+		Assert.Null(info.text);
 	}
 
 	[Fact]
