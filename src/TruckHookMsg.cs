@@ -12,10 +12,12 @@ public class TruckHookMsg : MonoBehaviour {
 	{
 		Rigidbody truck = GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>();
 		Rigidbody nearest = null;
+		float nearestDistance = 0f;
 		foreach(Rigidbody body in FindObjectsOfType(typeof(Rigidbody)) as Rigidbody[]){
 			float distance = Vector3.Distance(body.transform.position, truck.transform.position);
-			if(body.transform.root != truck.transform.root && distance <= Reach && (nearest == null || distance < Vector3.Distance(nearest.transform.position, truck.transform.position))){
+			if(body.transform.root != truck.transform.root && distance <= Reach && (nearest == null || distance < nearestDistance)){
 				nearest = body;
+				nearestDistance = distance;
 			}
 		}
 

@@ -258,7 +258,7 @@ namespace UnityEngine
 					Step(routine);
 				}
 			foreach (Object o in doomed.ToList())
-				Remove(o, true);
+				Remove(o);
 			doomed.Clear();
 		}
 
@@ -300,7 +300,7 @@ namespace UnityEngine
 			}
 		}
 
-		static void Remove(Object o, bool detach)
+		static void Remove(Object o)
 		{
 			if (o is Component component)
 			{
@@ -314,9 +314,8 @@ namespace UnityEngine
 			objects.Remove(g);
 			g.components.ForEach(c => c.destroyed = true);
 			foreach (Transform child in g.transform.children.ToList())
-				Remove(child.gameObject, false);
-			if (detach)
-				g.transform.parent?.children.Remove(g.transform);
+				Remove(child.gameObject);
+			g.transform.parent?.children.Remove(g.transform);
 		}
 
 		// A copy with its children and scripts, each field value copied.

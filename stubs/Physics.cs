@@ -46,6 +46,8 @@ namespace UnityEngine
 			float nearest = float.MaxValue;
 			foreach (Collider collider in Object.FindObjectsOfType(typeof(Collider)))
 			{
+				if (collider.gameObject.layer == 2)
+					continue;
 				Vector3 low = collider.transform.position - collider.size / 2f, high = low + collider.size;
 				float enter = float.MinValue, exit = float.MaxValue;
 				for (int i = 0; i < 3; i++)
@@ -60,7 +62,7 @@ namespace UnityEngine
 					enter = Math.Max(enter, Math.Min(t1, t2));
 					exit = Math.Min(exit, Math.Max(t1, t2));
 				}
-				if (collider.gameObject.layer != 2 && enter >= 0f && enter <= exit && enter < nearest)
+				if (enter >= 0f && enter <= exit && enter < nearest)
 				{
 					nearest = enter;
 					hitInfo.transform = collider.transform;
