@@ -51,9 +51,8 @@ public class ChallangeFinisher : MonoBehaviour {
 		Im1.transform.Rotate(0,0,Time.deltaTime * 160);
 		Im2.transform.Rotate(0,0,Time.deltaTime * 80);
 			
-		// Format "00:00" puts a literal colon in a number: 65.4 becomes 00:65, seconds not
-		// minutes.
-		myText.text = Count.ToString("00:00");
+		// Shown as minutes and seconds: 65.4 becomes 01:05.
+		myText.text = ((int)Count/60).ToString("00")+":"+((int)Count%60).ToString("00");
 
 	}
 

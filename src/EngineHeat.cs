@@ -43,6 +43,8 @@ public class EngineHeat : MonoBehaviour {
 		} else if (myCar.motorInput != 0f) {
 			// Any throttle cancels the pending dry-land cooling.
 			Dus = false;	
+			BirKereci = false;
+			StopCoroutine ("DusurZaman");
 		}
 
 		// In water (water is 1000) cooling is roughly water*dt*dt plus dt/4 scaled by released
@@ -124,7 +126,7 @@ public class EngineHeat : MonoBehaviour {
 	}
 	void Dusur(){
 		BirKereci = true;
-		StartCoroutine (DusurZaman());
+		StartCoroutine ("DusurZaman");
 	}
 	IEnumerator DusurZaman(){
 		yield return new WaitForSeconds (5f);

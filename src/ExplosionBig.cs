@@ -39,8 +39,8 @@ public class ExplosionBig : MonoBehaviour {
 
 		for (int i=0; i<myObjects.Length; i++) {
 			myObjects[i].isKinematic=false;
-			// The force is multiplied by the frame delta, so the impulse depends on frame rate.
-			myObjects[i].AddExplosionForce(force*Time.deltaTime,transform.position,radius);
+			// The force is multiplied by the physics step, so the impulse does not depend on frame rate.
+			myObjects[i].AddExplosionForce(force*Time.fixedDeltaTime,transform.position,radius);
 		}
 	}
 	void OnTriggerEnter(Collider x){

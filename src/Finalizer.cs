@@ -37,9 +37,9 @@ public class Finalizer : MonoBehaviour {
 			if (HookAt) {
 				myLine.SetPosition(0,TruckHook.position);
 				myLine.SetPosition(1,AgacHook.position);
-				// The cable snaps once the target tilts to KopmaAcisi; Koptu keeps it from firing
+				// The cable snaps once the target tilts to KopmaAcisi either way; Koptu keeps it from firing
 				// twice.
-				if(Mathf.Abs(FinalObject.localEulerAngles.x)>=KopmaAcisi && !Koptu){
+				if(Mathf.Abs(Mathf.DeltaAngle(0f,FinalObject.localEulerAngles.x))>=KopmaAcisi && !Koptu){
 					Koptu=true;
 					Kopar();
 				}

@@ -63,7 +63,8 @@ public class Kamera : MonoBehaviour {
 						}
 					}
 					for(int i=0;i<x.transform.childCount;i++){
-						if(x.transform.GetChild(i).GetComponent<MeshRenderer>()!=null){
+						if(x.transform.GetChild(i).GetComponent<MeshRenderer>()!=null && !x.transform.GetChild(i).GetComponent<MatChanger>()){
+							x.transform.GetChild(i).gameObject.layer=2;
 							x.transform.GetChild(i).gameObject.AddComponent<MatChanger>();
 						}
 					}

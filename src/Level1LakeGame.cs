@@ -3,14 +3,16 @@ using System.Collections;
 
 public class Level1LakeGame : MonoBehaviour {
 	public ConfigurableJoint myAgac;
+	private bool Once;
 	void Start () {
 	
 	}
 	/// <summary>
-	/// Each player entry starts another finish routine.
+	/// The first player entry starts the finish routine.
 	/// </summary>
 	void OnTriggerEnter(Collider x){
-		if (x.gameObject.tag == "Player") {
+		if (x.gameObject.tag == "Player" && !Once) {
+			Once=true;
 			StartCoroutine(FinishIt());	
 		}
 	}

@@ -111,6 +111,11 @@ namespace UnityEngine
 
 		// Runs to the first yield at once; Host resumes it.
 		public void StartCoroutine(IEnumerator routine) => Host.Step(new Host.Routine { owner = this, body = routine });
+
+		// By name, the script's own method; StopCoroutine stops what was started under that name.
+		public void StartCoroutine(string methodName) =>
+			Host.Step(new Host.Routine { owner = this, name = methodName, body = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null) });
+		public void StopCoroutine(string methodName) => Host.routines.RemoveAll(r => r.owner == this && r.name == methodName);
 		public static void print(object message) => Debug.Log(message);
 		internal override void Copied() => started = false;
 	}
@@ -182,7 +187,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime, time, timeScale = 1f;
+		public static float deltaTime, time, timeScale = 1f, fixedDeltaTime = 0.02f;
 	}
 
 	public static class Debug
@@ -226,13 +231,14 @@ namespace UnityEngine
 		{
 			internal MonoBehaviour owner;
 			internal IEnumerator body;
+			internal string name;
 			internal int frame;
 			internal float wake;
 		}
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Object> doomed = new List<Object>();
-		static readonly List<Routine> routines = new List<Routine>();
+		internal static readonly List<Routine> routines = new List<Routine>();
 		static int frame;
 
 		internal static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToList();

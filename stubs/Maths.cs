@@ -164,6 +164,14 @@ namespace UnityEngine
 
 		public static int FloorToInt(float f) => (int)Math.Floor(f);
 		public static float Abs(float f) => Math.Abs(f);
+
+		// The shortest turn from current to target, in -180 to 180 degrees.
+		public static float DeltaAngle(float current, float target)
+		{
+			float d = (target - current) % 360f;
+			d = d < 0f ? d + 360f : d;
+			return d > 180f ? d - 360f : d;
+		}
 	}
 
 	public static class Random

@@ -173,6 +173,7 @@ public class CameraTests : Scene
 		Assert.True(kamera.GetComponent<SmoothFollow>().enabled);
 		Assert.False(GameObject.Find("Kills"));
 		Assert.Equal(2, wall.layer);
+		Assert.Equal(2, ivy.layer);
 		Assert.Equal(0.3f, wall.GetComponent<MeshRenderer>().material.color.a);
 		Assert.Equal(0.3f, ivy.GetComponent<MeshRenderer>().material.color.a);
 		Assert.Null(car.GetComponent<MatChanger>());

@@ -237,7 +237,7 @@ public class LevelTests : Scene
 		Assert.Equal(0f, dark.color.a);
 		Assert.Same(dark.transform, canvas.transform.GetChild(0));
 		Assert.Equal(new Vector3(5f, 8f, 20f), line.points[1]);
-		target.transform.localEulerAngles = new Vector3(20f, 0f, 0f);
+		target.transform.localEulerAngles = new Vector3(-20f, 0f, 0f);
 		Run(0.5f);
 		Assert.NotNull(target.GetComponent<HingeJoint>());
 		target.transform.localEulerAngles = new Vector3(40f, 0f, 0f);
