@@ -114,7 +114,7 @@ namespace UnityEngine
 
 		// By name, the script's own method; StopCoroutine stops what was started under that name.
 		public void StartCoroutine(string methodName) =>
-			Host.Step(new Host.Routine { owner = this, name = methodName, body = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null) });
+			Host.Step(new Host.Routine { owner = this, name = methodName, body = (IEnumerator)Host.Method(this, methodName).Invoke(this, null) });
 		public void StopCoroutine(string methodName) => Host.routines.RemoveAll(r => r.owner == this && r.name == methodName);
 		public static void print(object message) => Debug.Log(message);
 		internal override void Copied() => started = false;
@@ -286,9 +286,13 @@ namespace UnityEngine
 			Social.Reset();
 		}
 
+		// The script's own method of that name, public or not.
+		internal static MethodInfo Method(MonoBehaviour script, string name) =>
+			script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+
 		internal static bool Call(MonoBehaviour script, string name, object value)
 		{
-			MethodInfo method = script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			MethodInfo method = Method(script, name);
 			if (method == null)
 				return false;
 			object[] args = method.GetParameters().Length == 0 ? null : new[] { value };

@@ -11,7 +11,7 @@ namespace UnityEngine
 		public float drag, angularDrag, mass = 1f;
 		public bool isKinematic;
 
-		public void AddForce(Vector3 force) => velocity += force / mass * 0.02f;
+		public void AddForce(Vector3 force) => velocity += force / mass * Time.fixedDeltaTime;
 
 		// Pushes away from the point, less with distance, nothing beyond the radius.
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
