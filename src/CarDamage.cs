@@ -36,8 +36,8 @@ public class CarDamage : MonoBehaviour {
 	void CarKiller()
 	{
 		Instantiate(Expor,GameObject.FindGameObjectWithTag("Player").transform.position,Quaternion.identity);
-		GameObject Fira = (GameObject)Instantiate(Fire,GameObject.FindGameObjectWithTag("Player").transform.position,Quaternion.identity);
-		Fira.transform.parent =GameObject.FindGameObjectWithTag("Player").transform;
+		GameObject myFire = (GameObject)Instantiate(Fire,GameObject.FindGameObjectWithTag("Player").transform.position,Quaternion.identity);
+		myFire.transform.parent =GameObject.FindGameObjectWithTag("Player").transform;
 		GameObject.FindGameObjectWithTag("Player").GetComponent<Rigidbody>().AddExplosionForce(45000000 * Time.deltaTime,GameObject.FindGameObjectWithTag("Player").transform.position - new Vector3(0,1,1),20);
 		GameObject.FindGameObjectWithTag("Player").GetComponent<RCCCarControllerV2>().canControl=false;
 		GetComponent<AudioSource>().PlayOneShot(Explo);

@@ -107,8 +107,8 @@ public class EngineHeat : MonoBehaviour {
 		myCar.EngineRPM=0f;
 		GameObject.FindGameObjectWithTag ("CamObject").SendMessage ("GetPos",new Vector3(0f,1f,4f));
 		GameObject.FindGameObjectWithTag ("CamObject").SendMessage ("GetRot",new Vector3(0f,180f,4f));
-		GameObject Mistttt=(GameObject)Instantiate(Mist,myKapot.transform.position,Quaternion.identity);
-		Mistttt.transform.parent = myCar.transform;
+		GameObject myMist=(GameObject)Instantiate(Mist,myKapot.transform.position,Quaternion.identity);
+		myMist.transform.parent = myCar.transform;
 		if (myKapot.GetComponent<HingeJoint> ()) {
 			HingeJoint myL = myKapot.GetComponent<HingeJoint> ();
 			JointLimits myLim = myL.limits;
