@@ -74,8 +74,7 @@ public class Finalizer : MonoBehaviour {
 		Camera.main.gameObject.GetComponent<Kamera> ().enabled = false;
 		Camera.main.gameObject.GetComponent<SmoothFollow> ().enabled = false;
 		Camera.main.gameObject.GetComponent<RCCCameraOrbit> ().enabled = false;
-		GameObject[] Seri = new GameObject[GameObject.FindGameObjectsWithTag ("CanDelete").Length];
-		Seri=GameObject.FindGameObjectsWithTag ("CanDelete");
+		GameObject[] Seri=GameObject.FindGameObjectsWithTag ("CanDelete");
 		for (int i=0; i<GameObject.FindGameObjectsWithTag ("CanDelete").Length; i++) {
 			Destroy (Seri [i]);
 		}
@@ -99,10 +98,10 @@ public class Finalizer : MonoBehaviour {
 		Camera.main.transform.position = GameObject.Find ("FinalPosC").transform.position;
 		// The hinge joins the target to the truck so pulling tilts the target about its X axis
 		// with anchor 8 units up.
-		HingeJoint myJon = GameObject.FindGameObjectWithTag ("LastTarget").AddComponent<HingeJoint> ();
-		myJon.anchor = new Vector3 (0, 8, 0);
-		myJon.axis = new Vector3 (1, 0, 0);
-		myJon.connectedBody = GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody> ();
+		HingeJoint myJoint = GameObject.FindGameObjectWithTag ("LastTarget").AddComponent<HingeJoint> ();
+		myJoint.anchor = new Vector3 (0, 8, 0);
+		myJoint.axis = new Vector3 (1, 0, 0);
+		myJoint.connectedBody = GameObject.FindGameObjectWithTag ("Player").GetComponent<Rigidbody> ();
 	
 	}
 }
