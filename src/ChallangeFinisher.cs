@@ -70,7 +70,7 @@ public class ChallangeFinisher : MonoBehaviour {
 
 			if(AchivCode!=null && Social.localUser.authenticated){
 				// Score is reported in whole milliseconds: 12.3456 s becomes 12345.
-				Social.ReportScore((int)Mathf.FloorToInt(Count*1000), AchivCode,(bool success) => { if (success) { } });
+				Social.ReportScore(Mathf.FloorToInt(Count*1000), AchivCode,(bool success) => { if (success) { } });
 			}
 
 			GameObject.FindGameObjectWithTag("Player").GetComponent<RCCCarControllerV2>().canControl=false;

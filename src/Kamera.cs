@@ -19,7 +19,7 @@ public class Kamera : MonoBehaviour {
 	}
 	void Update () {
 		if (Inside) {
-			GameObject.Find("OutCamKills").transform.transform.GetChild(0).gameObject.SetActive(true);
+			GameObject.Find("OutCamKills").transform.GetChild(0).gameObject.SetActive(true);
 			if(GetComponent<SmoothFollow>()){
 				GetComponent<SmoothFollow>().enabled=false;	
 			}
@@ -37,7 +37,7 @@ public class Kamera : MonoBehaviour {
 				transform.localEulerAngles=new Vector3(xrot,CamInnerPos.localEulerAngles.y,CamInnerPos.localEulerAngles.z);
 			}
 		} else {
-			GameObject.Find("OutCamKills").transform.transform.GetChild(0).gameObject.SetActive(false);
+			GameObject.Find("OutCamKills").transform.GetChild(0).gameObject.SetActive(false);
 			if(transform.parent){
 				transform.parent=null;	
 			}
